@@ -17,7 +17,7 @@ public class CS02_Ending : CutsceneEntity {
 
     private IEnumerator Cutscene() {
         // Clear momentum so the wake-up state starts at rest. The 3.2 s wait lets it play out.
-        player.Speed = new Vector2(0f, 0f);
+        player.Speed = Vector2.Zero;
         player.Facing = Facings.Right;
         player.StateMachine.State = Player.StIntroWakeUp;
 
