@@ -30,10 +30,7 @@ public class EverestModuleSaveData {
 public enum LogLevel { Verbose }
 
 public static class Logger {
-    private static Dictionary<string, LogLevel> levels = new();
-
     public static void SetLogLevel(string tag, LogLevel level) {
-        levels[tag] = level;
     }
 }
 
